@@ -1,0 +1,15 @@
+using Android.Webkit;
+
+namespace WebViewQuamenia.Droid
+{
+    /// <summary>
+    /// Clears every cookie the app's web views share, through the process-wide CookieManager.
+    /// </summary>
+    public class DeviceSpecificService : IDeviceSpecificService
+    {
+        public void ClearCookies()
+        {
+            CookieManager.Instance.RemoveAllCookie();
+        }
+    }
+}
