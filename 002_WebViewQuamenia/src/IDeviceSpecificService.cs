@@ -1,0 +1,10 @@
+namespace WebViewQuamenia
+{
+    /// <summary>
+    /// What the platform parts do for the shared part; DependencyService finds the implementation.
+    /// </summary>
+    public interface IDeviceSpecificService
+    {
+        void ClearCookies();
+    }
+}
