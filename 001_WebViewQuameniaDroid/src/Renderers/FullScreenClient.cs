@@ -44,5 +44,15 @@ namespace WebViewQuamenia.Droid.Renderers
             // Make the app Fullscreen
             ((MainActivity)Platform.CurrentActivity).Window.AddFlags(WindowManagerFlags.Fullscreen);
         }
+
+        public override void OnHideCustomView()
+        {
+            parent.RemoveView(customView);
+            customView = null;
+            content.Visibility = ViewStates.Visible;
+
+            // Leave Fullscreen
+            ((MainActivity)Platform.CurrentActivity).Window.ClearFlags(WindowManagerFlags.Fullscreen);
+        }
     }
 }
