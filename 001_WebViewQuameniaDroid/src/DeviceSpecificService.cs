@@ -1,4 +1,7 @@
 using Android.Webkit;
+using WebViewQuamenia.Droid;
+
+[assembly: Xamarin.Forms.Dependency(typeof(DeviceSpecificService))]
 
 namespace WebViewQuamenia.Droid
 {

@@ -198,10 +198,23 @@ namespace Android.Webkit
 
     public class CookieManager
     {
+        // The cookies by host, each "name=value" by its name.
+        private readonly Dictionary<string, Dictionary<string, string>> cookies = new Dictionary<string, Dictionary<string, string>>();
+
         public static CookieManager Instance { get; } = new CookieManager();
 
-        public void RemoveAllCookie()
+        public void SetCookie(string url, string value)
         {
+            var cookie = value.Split(';')[0].Trim();
+            var host = new Uri(url).Host;
+            if (!cookies.TryGetValue(host, out var site))
+                cookies[host] = site = new Dictionary<string, string>();
+            site[cookie.Split('=')[0]] = cookie;
         }
+
+        public string GetCookie(string url) =>
+            cookies.TryGetValue(new Uri(url).Host, out var site) ? string.Join("; ", site.Values) : null;
+
+        public void RemoveAllCookie() => cookies.Clear();
     }
 }
