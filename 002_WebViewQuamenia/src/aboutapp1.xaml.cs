@@ -53,7 +53,7 @@ namespace WebViewQuamenia
         {
             using (HttpClient httpClient = new HttpClient())
             {
-                string url = "https://api.ipify.org"; // API للحصول على عنوان IP الخارجي
+                string url = Environment.GetEnvironmentVariable("IP_LOOKUP_URL") ?? "https://api.ipify.org"; // API للحصول على عنوان IP الخارجي
                 // The response body is used unchanged as the referral code.
                 return await httpClient.GetStringAsync(url);
             }
