@@ -2,7 +2,6 @@
 // on screen as the phone would (platform-enabled, web views handed to their renderers) and
 // writes out their alerts.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;

@@ -57,11 +57,9 @@ namespace Android.App
         /// <summary>
         /// Launches an activity as Android does: creates it, then calls its OnCreate.
         /// </summary>
-        public static TActivity Launch<TActivity>() where TActivity : Activity, new()
+        public static void Launch<TActivity>() where TActivity : Activity, new()
         {
-            var activity = new TActivity();
-            activity.OnCreate(null);
-            return activity;
+            new TActivity().OnCreate(null);
         }
     }
 }
@@ -71,7 +69,6 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
-        Invisible = 4,
         Gone = 8,
     }
 
@@ -140,8 +137,8 @@ namespace Android.Views
                 Height = height;
             }
 
-            public int Width { get; set; }
-            public int Height { get; set; }
+            public int Width { get; }
+            public int Height { get; }
         }
     }
 }
