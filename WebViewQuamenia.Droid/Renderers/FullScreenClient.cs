@@ -2,7 +2,6 @@ using Android.App;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using WebViewQuamenia.Droid;
 using Xamarin.Essentials;
 
 namespace WebViewQuamenia.Droid.Renderers
@@ -42,7 +41,7 @@ namespace WebViewQuamenia.Droid.Renderers
             content.Visibility = ViewStates.Gone;
 
             // Make the app Fullscreen
-            ((MainActivity)Platform.CurrentActivity).Window.AddFlags(WindowManagerFlags.Fullscreen);
+            Platform.CurrentActivity.Window.AddFlags(WindowManagerFlags.Fullscreen);
         }
 
         public override void OnHideCustomView()
@@ -52,7 +51,7 @@ namespace WebViewQuamenia.Droid.Renderers
             content.Visibility = ViewStates.Visible;
 
             // Leave Fullscreen
-            ((MainActivity)Platform.CurrentActivity).Window.ClearFlags(WindowManagerFlags.Fullscreen);
+            Platform.CurrentActivity.Window.ClearFlags(WindowManagerFlags.Fullscreen);
         }
     }
 }
